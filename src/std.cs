@@ -1,0 +1,17 @@
+using ACBluetoothManaged;
+using System.Runtime.InteropServices;
+namespace std
+{
+    [StructLayout(LayoutKind.Sequential)]
+    internal struct NativeCopyHelper {
+        unsafe static public void CopyFrom(NativeCopyHelper* h, NativeCopyHelper* s) {
+            Module1.anw(h, s);
+        }
+    };
+    [StructLayout(LayoutKind.Sequential)]
+    internal struct NativeAssignHelper {
+        unsafe static public void AssignFrom(NativeAssignHelper* h, NativeAssignHelper* s) {
+            Module1.anx(h, s);
+        }
+    };
+}
