@@ -83,6 +83,17 @@ namespace ACBluetoothManaged
         private structDev[] stDev;
         private structDeviceServiceNames[] ObjstructDeviceServices;
         private FTPFileEntry[] objFTPFileEntry;
+        unsafe public CACBluetooth()
+        {
+            objBluetooth = (CBluetoothWrapper32*)NativeMemory.AllocZeroed((nuint)sizeof(CBluetoothWrapper32));
+            BluetoothStack.Open(objBluetooth);
+        }
+        unsafe ~CACBluetooth()
+        {
+            BluetoothStack.Close(objBluetooth);
+            NativeMemory.Free(objBluetooth);
+            objBluetooth = null;
+        }
         unsafe public int OnProgressTotalSize()
         {
             return *(Int32*)((byte*)objBluetooth + 0x318);
