@@ -106,12 +106,12 @@ namespace ACBluetoothManaged
         [return: MarshalAs(UnmanagedType.U1)]
         unsafe public bool GetParentFolder()
         {
-            return Module1.aos(objBluetooth);
+            return Module1.GetParentFolder(objBluetooth);
         }
         [return: MarshalAs(UnmanagedType.U1)]
         unsafe public bool GetRootFolder()
         {
-            return Module1.aot(objBluetooth);
+            return Module1.GetRootFolder(objBluetooth);
         }
         public void Release()
         {

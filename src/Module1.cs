@@ -10,13 +10,11 @@ namespace ACBluetoothManaged
     };
     internal static class Module1
     {
-        // the wrapper's parent-folder call
-        unsafe static public bool aos(CBluetoothWrapper32* objBluetooth)
+        unsafe static public bool GetParentFolder(CBluetoothWrapper32* objBluetooth)
         {
             return BluetoothStack.SetPath(objBluetooth, true);
         }
-        // the wrapper's root-folder call
-        unsafe static public bool aot(CBluetoothWrapper32* objBluetooth)
+        unsafe static public bool GetRootFolder(CBluetoothWrapper32* objBluetooth)
         {
             return BluetoothStack.SetPath(objBluetooth, false);
         }
@@ -26,11 +24,11 @@ namespace ACBluetoothManaged
             objBluetooth->nProgressCurrentSize = nCurrentSize;
             objBluetooth->nProgressTotalSize = nTotalSize;
         }
-        unsafe static public void anw(NativeCopyHelper* h, NativeCopyHelper* s)
+        unsafe static public void CopyFrom(NativeCopyHelper* h, NativeCopyHelper* s)
         {
             *h = *s;
         }
-        unsafe static public void anx(NativeAssignHelper* h, NativeAssignHelper* s)
+        unsafe static public void AssignFrom(NativeAssignHelper* h, NativeAssignHelper* s)
         {
             *h = *s;
         }
