@@ -96,12 +96,11 @@ namespace ACBluetoothManaged
         }
         unsafe public int OnProgressTotalSize()
         {
-            return *(Int32*)((byte*)objBluetooth + 0x318);
+            return objBluetooth->nProgressTotalSize;
         }
         unsafe public int OnProgressCurrentSize()
         {
-            return *(Int32*)((byte*)objBluetooth + 0x314);
-            
+            return objBluetooth->nProgressCurrentSize;
         }
         [return: MarshalAs(UnmanagedType.U1)]
         unsafe public bool GetParentFolder()
