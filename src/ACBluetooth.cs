@@ -1,6 +1,5 @@
 using System;
 using System.Reflection;
-using ACBluetoothManaged;
 using System.Runtime.InteropServices;
 namespace ACBluetoothManaged
 {
